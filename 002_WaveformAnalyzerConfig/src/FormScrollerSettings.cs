@@ -1,0 +1,1068 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace WaveformAnalyzerConfig
+{
+	/// <summary>
+	/// Settings dialog for one waveform scroller. The caller must assign audioSoundRecorder1 and
+	/// m_hWndWaveformScroller before showing it, because Load reads through both at once.
+	/// </summary>
+	public class FormScrollerSettings : System.Windows.Forms.Form
+	{
+        internal AudioSoundRecorder.AudioSoundRecorder audioSoundRecorder1;
+        internal IntPtr m_hWndWaveformScroller;
+
+        /// <summary>
+        /// Set to false only on the OK path after every value has been validated and applied, and
+        /// to true by Cancel.
+        /// </summary>
+        public bool m_bCancel;
+
+        /// <summary>
+        /// Win32 style index and the edit-control style that limits typing to digits.
+        /// </summary>
+        private const int GWL_STYLE = (-16);
+        private const int ES_NUMBER = 0x2000;
+        [DllImport("user32.dll")]
+        public static extern int SetWindowLong(IntPtr window, int index, int value);
+        [DllImport("user32.dll")]
+        public static extern int GetWindowLong(IntPtr window, int index);
+
+        private System.Windows.Forms.GroupBox groupBox4;
+		private System.Windows.Forms.TextBox textBoxPlayLineTransp;
+		private System.Windows.Forms.Label label16;
+		private System.Windows.Forms.ComboBox comboBoxPlaybackLineDashCap;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.ComboBox comboBoxPlaybackLineLowCap;
+		private System.Windows.Forms.Label label9;
+		private System.Windows.Forms.ComboBox comboBoxPlaybackLineHighCap;
+		private System.Windows.Forms.Label label12;
+		private System.Windows.Forms.CheckBox checkBoxPlaybackLine;
+		private System.Windows.Forms.TextBox textBoxPlayLineWidth;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.ComboBox comboBoxPlaybackLineDashStyle;
+		private System.Windows.Forms.Label label13;
+		private System.Windows.Forms.Button buttonCancel;
+		private System.Windows.Forms.Button buttonOK;
+		private System.Windows.Forms.GroupBox groupBox1;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label labelPlaybackLine;
+		private System.Windows.Forms.Label label7;
+		private System.Windows.Forms.Label labelBorder;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label labelWaveformLineCenter;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.Label labelWaveformLinePeaks;
+		private System.Windows.Forms.Label labelWaveformBackground;
+		private System.Windows.Forms.GroupBox groupBox2;
+		private System.Windows.Forms.TextBox textBoxWaveIntensity;
+		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.ComboBox comboBoxStereoMode;
+		private System.Windows.Forms.Label label10;
+		private System.Windows.Forms.ComboBox comboBoxUpdateSpeed;
+		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.GroupBox groupBox3;
+		private System.Windows.Forms.CheckBox checkBoxWaveRanges;
+		private System.Windows.Forms.CheckBox checkBoxHorizontalLines;
+		private System.Windows.Forms.CheckBox checkBoxVerticalLines;
+		private System.Windows.Forms.CheckBox checkBoxUseHalfColor;
+		private System.Windows.Forms.ColorDialog colorDialog1;
+		private System.Windows.Forms.CheckBox checkBoxAppearance3d;
+		private System.Windows.Forms.GroupBox groupBox5;
+		private System.Windows.Forms.TextBox textBoxSensitivity;
+		private System.Windows.Forms.Label label14;
+		private System.Windows.Forms.CheckBox checkBoxEnablePlayOnScroll;
+		private System.Windows.Forms.CheckBox checkBoxEnableWheel;
+        private System.Windows.Forms.TrackBar trackBarMouseWheelSensitivity;
+        private System.Windows.Forms.Label labelMouseWheelSens;
+        private System.ComponentModel.IContainer components;
+
+		public FormScrollerSettings()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+		}
+
+		private void FormScrollerSettings_Load(object sender, System.EventArgs e)
+		{
+			comboBoxStereoMode.Items.Add("Both channels");
+			comboBoxStereoMode.Items.Add("Left channel");
+			comboBoxStereoMode.Items.Add("Right channel");
+			comboBoxStereoMode.Items.Add("Mixed channels");
+
+			comboBoxUpdateSpeed.Items.Add("15 milliseconds");
+			comboBoxUpdateSpeed.Items.Add("30 milliseconds");
+			comboBoxUpdateSpeed.Items.Add("45 milliseconds");
+			comboBoxUpdateSpeed.Items.Add("60 milliseconds");
+			comboBoxUpdateSpeed.Items.Add("75 milliseconds");
+			comboBoxUpdateSpeed.Items.Add("90 milliseconds");
+			comboBoxUpdateSpeed.Items.Add("105 milliseconds");
+
+			comboBoxPlaybackLineDashStyle.Items.Add("Solid");
+			comboBoxPlaybackLineDashStyle.Items.Add("Dashed");
+			comboBoxPlaybackLineDashStyle.Items.Add("Dotted");
+			comboBoxPlaybackLineDashStyle.Items.Add("Dash-Dot");
+			comboBoxPlaybackLineDashStyle.Items.Add("Dash-Dot-Dot");
+			// Only a placeholder; the stored dash style replaces it further down.
+			comboBoxPlaybackLineDashStyle.SelectedIndex = 0;
+
+			comboBoxPlaybackLineHighCap.Items.Add("Flat");
+			comboBoxPlaybackLineHighCap.Items.Add("Square");
+			comboBoxPlaybackLineHighCap.Items.Add("Round");
+			comboBoxPlaybackLineHighCap.Items.Add("Triangle");
+			comboBoxPlaybackLineHighCap.Items.Add("No anchor");
+			comboBoxPlaybackLineHighCap.Items.Add("Square anchor");
+			comboBoxPlaybackLineHighCap.Items.Add("Round anchor");
+			comboBoxPlaybackLineHighCap.Items.Add("Diamond anchor");
+			comboBoxPlaybackLineHighCap.Items.Add("Arrow anchor");
+
+			comboBoxPlaybackLineLowCap.Items.Add("Flat");
+			comboBoxPlaybackLineLowCap.Items.Add("Square");
+			comboBoxPlaybackLineLowCap.Items.Add("Round");
+			comboBoxPlaybackLineLowCap.Items.Add("Triangle");
+			comboBoxPlaybackLineLowCap.Items.Add("No anchor");
+			comboBoxPlaybackLineLowCap.Items.Add("Square anchor");
+			comboBoxPlaybackLineLowCap.Items.Add("Round anchor");
+			comboBoxPlaybackLineLowCap.Items.Add("Diamond anchor");
+			comboBoxPlaybackLineLowCap.Items.Add("Arrow anchor");
+
+			comboBoxPlaybackLineDashCap.Items.Add("Flat");
+			comboBoxPlaybackLineDashCap.Items.Add("Round");
+			comboBoxPlaybackLineDashCap.Items.Add("Triangle");
+
+            AudioSoundRecorder.WSCROLLER_SETTINGS settWS = new AudioSoundRecorder.WSCROLLER_SETTINGS();
+            audioSoundRecorder1.DisplayWaveformScroller.SettingsGet(m_hWndWaveformScroller, ref settWS);
+
+            checkBoxAppearance3d.Checked = settWS.bAppearance3d;
+            checkBoxUseHalfColor.Checked = settWS.bUseHalfColorsForPeaks;
+            labelBorder.BackColor = settWS.colorBorder;
+            labelPlaybackLine.BackColor = settWS.colorPositionLine;
+            labelWaveformBackground.BackColor = settWS.colorWaveBackground;
+            labelWaveformLineCenter.BackColor = settWS.colorWaveLineCenter;
+            labelWaveformLinePeaks.BackColor = settWS.colorWaveLinePeak;
+            checkBoxPlaybackLine.Checked = settWS.bPositionLineShow;
+            textBoxPlayLineWidth.Text = settWS.nPositionLineWidth.ToString();
+            textBoxPlayLineTransp.Text = settWS.nPositionLineTranspFactor.ToString();
+			// Each SelectedIndex is the stored enum cast to int, so the items added above must
+			// stay in the enum's numeric order. An index outside the list throws
+			// ArgumentOutOfRangeException.
+			comboBoxPlaybackLineDashStyle.SelectedIndex = (int)settWS.nPositionLineDashStyle;
+			comboBoxPlaybackLineHighCap.SelectedIndex = (int)settWS.nPositionLineHighCap;
+			comboBoxPlaybackLineLowCap.SelectedIndex = (int)settWS.nPositionLineLowCap;
+			comboBoxPlaybackLineDashCap.SelectedIndex = (int)settWS.nPositionLineDashCap;
+			comboBoxStereoMode.SelectedIndex = (int)settWS.nStereoVisualizationMode;
+			comboBoxUpdateSpeed.SelectedIndex = (int)settWS.nUpdateSpeed;
+			textBoxWaveIntensity.Text = settWS.nWaveLineIntensityFactor.ToString();
+
+            // The checkboxes start unchecked from the designer, so only set bits need handling.
+            if ((settWS.nGraphicItemsMask & AudioSoundRecorder.enumGraphicItemMaskValues.WSCROLLER_GRITEM_VERTICAL_LINES) != 0)
+            {
+                checkBoxVerticalLines.Checked = true;
+            }
+
+            if ((settWS.nGraphicItemsMask & AudioSoundRecorder.enumGraphicItemMaskValues.WSCROLLER_GRITEM_HORIZONTAL_LINES) != 0)
+			{
+				checkBoxHorizontalLines.Checked = true;
+			}
+
+            if ((settWS.nGraphicItemsMask & AudioSoundRecorder.enumGraphicItemMaskValues.WSCROLLER_GRITEM_WAVE_RANGES) != 0)
+			{
+				checkBoxWaveRanges.Checked = true;
+			}
+
+            int nScrollSensitivity = 100;
+            bool bPlayOnScroll = false;
+            audioSoundRecorder1.DisplayWaveformScroller.PlaybackOnScrollInfoGet(m_hWndWaveformScroller, ref bPlayOnScroll, ref nScrollSensitivity);
+            textBoxSensitivity.Text = nScrollSensitivity.ToString();
+            checkBoxEnablePlayOnScroll.Checked = bPlayOnScroll;
+
+            int nWheelUpSensitivity = 0, nWheelDownSensitivity = 0;
+            float fScrollReleaseTimeout = 0;
+            audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivityGet(m_hWndWaveformScroller, ref nWheelUpSensitivity, ref nWheelDownSensitivity, ref fScrollReleaseTimeout);
+            // Zero for both directions means the wheel is off. Value is assigned only in the other
+            // branch because TrackBar.Value throws ArgumentOutOfRangeException outside
+            // Minimum..Maximum (100..5000), and zero is below that. A stored nonzero sensitivity
+            // outside that range would throw as well.
+            if (nWheelUpSensitivity == 0 && nWheelDownSensitivity == 0)
+            {
+                checkBoxEnableWheel.Checked = false;
+            }
+            else
+            {
+                // Changing Checked from false to true raises CheckedChanged, which makes the track
+                // bar and its label visible. Both start hidden in the designer.
+                checkBoxEnableWheel.Checked = true;
+                trackBarMouseWheelSensitivity.Value = nWheelUpSensitivity;
+            }
+            // Written directly because ValueChanged does not fire when Value stays at its designer
+            // default of 100, or when the wheel is disabled.
+            labelMouseWheelSens.Text = "Mouse wheel sensitivity: " + trackBarMouseWheelSensitivity.Value.ToString() + " ms";
+
+            // To make textbox to accept only integer numbers
+            int nWindowStyle = GetWindowLong(textBoxPlayLineWidth.Handle, GWL_STYLE);
+            SetWindowLong(textBoxPlayLineWidth.Handle, GWL_STYLE, nWindowStyle | ES_NUMBER);
+
+            nWindowStyle = GetWindowLong(textBoxWaveIntensity.Handle, GWL_STYLE);
+            SetWindowLong(textBoxWaveIntensity.Handle, GWL_STYLE, nWindowStyle | ES_NUMBER);
+
+            nWindowStyle = GetWindowLong(textBoxPlayLineTransp.Handle, GWL_STYLE);
+            SetWindowLong(textBoxPlayLineTransp.Handle, GWL_STYLE, nWindowStyle | ES_NUMBER);
+
+			nWindowStyle = GetWindowLong(textBoxSensitivity.Handle, GWL_STYLE);
+			SetWindowLong(textBoxSensitivity.Handle, GWL_STYLE, nWindowStyle | ES_NUMBER);
+		}
+
+		private void buttonOK_Click(object sender, System.EventArgs e)
+		{
+			Int16 nValue;
+			// TryParse fails on empty text and on anything above Int16.MaxValue (32767). Accepted
+			// range is 0 to 100 inclusive.
+			if (!Int16.TryParse(textBoxWaveIntensity.Text, out nValue) || nValue < 0 || nValue > 100)
+			{
+				textBoxWaveIntensity.Focus();
+				textBoxWaveIntensity.SelectAll();
+				MessageBox.Show("The specified value is not within the supported range. Please, enter a number between 0 and 100");
+				return;
+			}
+
+			// Accepted range is 0 to 255 inclusive.
+			if (!Int16.TryParse(textBoxPlayLineTransp.Text, out nValue) || nValue < 0 || nValue > 255)
+			{
+				textBoxPlayLineTransp.Focus();
+				textBoxPlayLineTransp.SelectAll();
+				MessageBox.Show("The specified value is not within the supported range. Please, enter a number between 0 and 255");
+				return;
+			}
+
+			// Any width from 1 to 32767 passes.
+			if (!Int16.TryParse(textBoxPlayLineWidth.Text, out nValue) || nValue < 1)
+			{
+				textBoxPlayLineWidth.Focus();
+				textBoxPlayLineWidth.SelectAll();
+				MessageBox.Show("The specified value is not within the supported range. Please, enter a number higher than 0");
+				return;
+			}
+
+			int nNewSensitivity;
+			// Accepts 10 or more, up to Int32.MaxValue.
+			if (!Int32.TryParse(textBoxSensitivity.Text, out nNewSensitivity) || nNewSensitivity < 10)
+			{
+				textBoxSensitivity.Focus();
+				textBoxSensitivity.SelectAll();
+				MessageBox.Show("Please, enter a value higher than 10");
+				return;
+			}
+
+            // Re-reading the current settings keeps every field this dialog does not edit
+            // unchanged when the struct is written back.
+            AudioSoundRecorder.WSCROLLER_SETTINGS settWS = new AudioSoundRecorder.WSCROLLER_SETTINGS();
+            audioSoundRecorder1.DisplayWaveformScroller.SettingsGet(m_hWndWaveformScroller, ref settWS);
+
+            settWS.bUseHalfColorsForPeaks = checkBoxUseHalfColor.Checked;
+			settWS.bAppearance3d = checkBoxAppearance3d.Checked;
+
+			settWS.colorBorder = labelBorder.BackColor;
+			settWS.colorPositionLine = labelPlaybackLine.BackColor;
+			settWS.colorWaveBackground = labelWaveformBackground.BackColor;
+			settWS.colorWaveLineCenter = labelWaveformLineCenter.BackColor;
+			settWS.colorWaveLinePeak = labelWaveformLinePeaks.BackColor;
+			settWS.bPositionLineShow = checkBoxPlaybackLine.Checked;
+			// Cannot throw, because the same text passed Int16.TryParse above. The validation must
+			// therefore stay ahead of these conversions.
+			settWS.nPositionLineWidth = Convert.ToInt16(textBoxPlayLineWidth.Text);
+			settWS.nPositionLineTranspFactor = Convert.ToInt16(textBoxPlayLineTransp.Text);
+			// SelectedIndex is cast straight to the enum; all these combos are DropDownList and
+			// have a selection from Load, so the index is never -1.
+			settWS.nPositionLineDashStyle = (AudioSoundRecorder.enumWaveformLineDashStyles)comboBoxPlaybackLineDashStyle.SelectedIndex;
+			settWS.nPositionLineHighCap = (AudioSoundRecorder.enumLineCaps)comboBoxPlaybackLineHighCap.SelectedIndex;
+			settWS.nPositionLineLowCap = (AudioSoundRecorder.enumLineCaps)comboBoxPlaybackLineLowCap.SelectedIndex;
+			settWS.nPositionLineDashCap = (AudioSoundRecorder.enumLineDashCaps)comboBoxPlaybackLineDashCap.SelectedIndex;
+			settWS.nStereoVisualizationMode = (AudioSoundRecorder.enumWaveformStereoModes)comboBoxStereoMode.SelectedIndex;
+			settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)comboBoxUpdateSpeed.SelectedIndex;
+			settWS.nWaveLineIntensityFactor = Convert.ToInt16(textBoxWaveIntensity.Text);
+
+			// Cleared first so unchecked items are removed. Any mask bits other than these three
+			// are dropped too.
+			settWS.nGraphicItemsMask = 0;
+			if (checkBoxVerticalLines.Checked)
+			{
+				settWS.nGraphicItemsMask |= AudioSoundRecorder.enumGraphicItemMaskValues.WSCROLLER_GRITEM_VERTICAL_LINES;
+			}
+			if (checkBoxHorizontalLines.Checked)
+			{
+				settWS.nGraphicItemsMask |= AudioSoundRecorder.enumGraphicItemMaskValues.WSCROLLER_GRITEM_HORIZONTAL_LINES;
+			}
+			if (checkBoxWaveRanges.Checked)
+			{
+				settWS.nGraphicItemsMask |= AudioSoundRecorder.enumGraphicItemMaskValues.WSCROLLER_GRITEM_WAVE_RANGES;
+			}
+
+            audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
+            // Takes the sensitivity parsed during validation, so it is at least 10 here.
+            audioSoundRecorder1.DisplayWaveformScroller.PlaybackOnScrollEnable(m_hWndWaveformScroller, checkBoxEnablePlayOnScroll.Checked, nNewSensitivity);
+
+            if (checkBoxEnableWheel.Checked)
+            {
+                // The track bar value is passed as the up sensitivity, with 0 for down.
+                audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, trackBarMouseWheelSensitivity.Value, 0, 10);
+                // This overrides the update speed chosen in the combo box, which the first
+                // SettingsSet above has already applied. With the wheel enabled the stored speed
+                // becomes index 0, otherwise index 2, so the combo's choice is not what remains in
+                // effect.
+                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)(0);
+                audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
+            }
+            else
+            {
+                // Both wheel sensitivities are zero here, which is exactly the pair Load treats as
+                // "wheel disabled" when the dialog reopens.
+                audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, 0, 0, -1);
+                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)2;
+                audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
+            }
+
+            m_bCancel = false;
+			Close();
+		}
+
+		private void buttonCancel_Click(object sender, System.EventArgs e)
+		{
+			m_bCancel = true;
+			Close();
+		}
+
+		private void labelBorder_Click(object sender, System.EventArgs e)
+		{
+			// The dialog opens on the current colour. On Cancel the swatch keeps its colour, and
+			// the other swatch handlers follow the same pattern.
+			colorDialog1.Color = labelBorder.BackColor;
+			DialogResult rslt = colorDialog1.ShowDialog();
+			if (DialogResult.OK == rslt)
+			{
+				labelBorder.BackColor = colorDialog1.Color;
+			}
+		}
+
+		private void labelPlaybackLine_Click(object sender, System.EventArgs e)
+		{
+			colorDialog1.Color = labelPlaybackLine.BackColor;
+			DialogResult rslt = colorDialog1.ShowDialog();
+			if (DialogResult.OK == rslt)
+			{
+				labelPlaybackLine.BackColor = colorDialog1.Color;
+			}
+		}
+
+		private void labelWaveformBackground_Click(object sender, System.EventArgs e)
+		{
+			colorDialog1.Color = labelWaveformBackground.BackColor;
+			DialogResult rslt = colorDialog1.ShowDialog();
+			if (DialogResult.OK == rslt)
+			{
+				labelWaveformBackground.BackColor = colorDialog1.Color;
+			}
+		}
+
+		private void labelWaveformLineCenter_Click(object sender, System.EventArgs e)
+		{
+			colorDialog1.Color = labelWaveformLineCenter.BackColor;
+			DialogResult rslt = colorDialog1.ShowDialog();
+			if (DialogResult.OK == rslt)
+			{
+				labelWaveformLineCenter.BackColor = colorDialog1.Color;
+			}
+		}
+
+		private void labelWaveformLinePeaks_Click(object sender, System.EventArgs e)
+		{
+			colorDialog1.Color = labelWaveformLinePeaks.BackColor;
+			DialogResult rslt = colorDialog1.ShowDialog();
+			if (DialogResult.OK == rslt)
+			{
+				labelWaveformLinePeaks.BackColor = colorDialog1.Color;
+			}
+		}
+
+        private void checkBoxEnableWheel_CheckedChanged(object sender, EventArgs e)
+        {
+            // The sensitivity controls are shown only while wheel scrolling is enabled.
+            if (checkBoxEnableWheel.Checked == true)
+            {
+                trackBarMouseWheelSensitivity.Visible = true;
+                labelMouseWheelSens.Visible = true;
+            }
+            else
+            {
+                trackBarMouseWheelSensitivity.Visible = false;
+                labelMouseWheelSens.Visible = false;
+            }
+        }
+
+        private void trackBarMouseWheelSensitivity_Scroll(object sender, EventArgs e)
+        {
+            labelMouseWheelSens.Text = "Mouse wheel sensitivity: " + trackBarMouseWheelSensitivity.Value.ToString() + " ms";
+        }
+
+        /// <summary>
+        /// ValueChanged also covers changes made in code, such as the assignment in Load, which do
+        /// not raise Scroll.
+        /// </summary>
+        private void trackBarMouseWheelSensitivity_ValueChanged(object sender, EventArgs e)
+        {
+            trackBarMouseWheelSensitivity_Scroll(sender, e);
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            this.groupBox4 = new System.Windows.Forms.GroupBox();
+            this.textBoxPlayLineTransp = new System.Windows.Forms.TextBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.comboBoxPlaybackLineDashCap = new System.Windows.Forms.ComboBox();
+            this.label5 = new System.Windows.Forms.Label();
+            this.comboBoxPlaybackLineLowCap = new System.Windows.Forms.ComboBox();
+            this.label9 = new System.Windows.Forms.Label();
+            this.comboBoxPlaybackLineHighCap = new System.Windows.Forms.ComboBox();
+            this.label12 = new System.Windows.Forms.Label();
+            this.checkBoxPlaybackLine = new System.Windows.Forms.CheckBox();
+            this.textBoxPlayLineWidth = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.comboBoxPlaybackLineDashStyle = new System.Windows.Forms.ComboBox();
+            this.label13 = new System.Windows.Forms.Label();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.checkBoxUseHalfColor = new System.Windows.Forms.CheckBox();
+            this.label7 = new System.Windows.Forms.Label();
+            this.labelBorder = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.labelWaveformLineCenter = new System.Windows.Forms.Label();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.labelWaveformLinePeaks = new System.Windows.Forms.Label();
+            this.labelWaveformBackground = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.labelPlaybackLine = new System.Windows.Forms.Label();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.checkBoxAppearance3d = new System.Windows.Forms.CheckBox();
+            this.comboBoxUpdateSpeed = new System.Windows.Forms.ComboBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.textBoxWaveIntensity = new System.Windows.Forms.TextBox();
+            this.label8 = new System.Windows.Forms.Label();
+            this.comboBoxStereoMode = new System.Windows.Forms.ComboBox();
+            this.label10 = new System.Windows.Forms.Label();
+            this.groupBox3 = new System.Windows.Forms.GroupBox();
+            this.checkBoxWaveRanges = new System.Windows.Forms.CheckBox();
+            this.checkBoxHorizontalLines = new System.Windows.Forms.CheckBox();
+            this.checkBoxVerticalLines = new System.Windows.Forms.CheckBox();
+            this.colorDialog1 = new System.Windows.Forms.ColorDialog();
+            this.groupBox5 = new System.Windows.Forms.GroupBox();
+            this.textBoxSensitivity = new System.Windows.Forms.TextBox();
+            this.label14 = new System.Windows.Forms.Label();
+            this.checkBoxEnablePlayOnScroll = new System.Windows.Forms.CheckBox();
+            this.checkBoxEnableWheel = new System.Windows.Forms.CheckBox();
+            this.trackBarMouseWheelSensitivity = new System.Windows.Forms.TrackBar();
+            this.labelMouseWheelSens = new System.Windows.Forms.Label();
+            this.groupBox4.SuspendLayout();
+            this.groupBox1.SuspendLayout();
+            this.groupBox2.SuspendLayout();
+            this.groupBox3.SuspendLayout();
+            this.groupBox5.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.trackBarMouseWheelSensitivity)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // groupBox4
+            // 
+            this.groupBox4.Controls.Add(this.textBoxPlayLineTransp);
+            this.groupBox4.Controls.Add(this.label16);
+            this.groupBox4.Controls.Add(this.comboBoxPlaybackLineDashCap);
+            this.groupBox4.Controls.Add(this.label5);
+            this.groupBox4.Controls.Add(this.comboBoxPlaybackLineLowCap);
+            this.groupBox4.Controls.Add(this.label9);
+            this.groupBox4.Controls.Add(this.comboBoxPlaybackLineHighCap);
+            this.groupBox4.Controls.Add(this.label12);
+            this.groupBox4.Controls.Add(this.checkBoxPlaybackLine);
+            this.groupBox4.Controls.Add(this.textBoxPlayLineWidth);
+            this.groupBox4.Controls.Add(this.label2);
+            this.groupBox4.Controls.Add(this.comboBoxPlaybackLineDashStyle);
+            this.groupBox4.Controls.Add(this.label13);
+            this.groupBox4.Location = new System.Drawing.Point(25, 449);
+            this.groupBox4.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox4.Name = "groupBox4";
+            this.groupBox4.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox4.Size = new System.Drawing.Size(1158, 128);
+            this.groupBox4.TabIndex = 16;
+            this.groupBox4.TabStop = false;
+            this.groupBox4.Text = "Playback position line";
+            // 
+            // textBoxPlayLineTransp
+            // 
+            this.textBoxPlayLineTransp.Location = new System.Drawing.Point(834, 77);
+            this.textBoxPlayLineTransp.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.textBoxPlayLineTransp.Name = "textBoxPlayLineTransp";
+            this.textBoxPlayLineTransp.Size = new System.Drawing.Size(62, 26);
+            this.textBoxPlayLineTransp.TabIndex = 40;
+            // 
+            // label16
+            // 
+            this.label16.AutoSize = true;
+            this.label16.Location = new System.Drawing.Point(684, 82);
+            this.label16.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label16.Name = "label16";
+            this.label16.Size = new System.Drawing.Size(140, 20);
+            this.label16.TabIndex = 39;
+            this.label16.Text = "Transparent factor";
+            // 
+            // comboBoxPlaybackLineDashCap
+            // 
+            this.comboBoxPlaybackLineDashCap.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxPlaybackLineDashCap.FormattingEnabled = true;
+            this.comboBoxPlaybackLineDashCap.Location = new System.Drawing.Point(506, 66);
+            this.comboBoxPlaybackLineDashCap.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.comboBoxPlaybackLineDashCap.Name = "comboBoxPlaybackLineDashCap";
+            this.comboBoxPlaybackLineDashCap.Size = new System.Drawing.Size(148, 28);
+            this.comboBoxPlaybackLineDashCap.TabIndex = 38;
+            // 
+            // label5
+            // 
+            this.label5.AutoSize = true;
+            this.label5.Location = new System.Drawing.Point(506, 42);
+            this.label5.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label5.Name = "label5";
+            this.label5.Size = new System.Drawing.Size(130, 20);
+            this.label5.TabIndex = 37;
+            this.label5.Text = "Type of dash cap";
+            // 
+            // comboBoxPlaybackLineLowCap
+            // 
+            this.comboBoxPlaybackLineLowCap.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxPlaybackLineLowCap.FormattingEnabled = true;
+            this.comboBoxPlaybackLineLowCap.Location = new System.Drawing.Point(346, 66);
+            this.comboBoxPlaybackLineLowCap.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.comboBoxPlaybackLineLowCap.Name = "comboBoxPlaybackLineLowCap";
+            this.comboBoxPlaybackLineLowCap.Size = new System.Drawing.Size(148, 28);
+            this.comboBoxPlaybackLineLowCap.TabIndex = 36;
+            // 
+            // label9
+            // 
+            this.label9.AutoSize = true;
+            this.label9.Location = new System.Drawing.Point(346, 42);
+            this.label9.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label9.Name = "label9";
+            this.label9.Size = new System.Drawing.Size(118, 20);
+            this.label9.TabIndex = 35;
+            this.label9.Text = "Type of low cap";
+            // 
+            // comboBoxPlaybackLineHighCap
+            // 
+            this.comboBoxPlaybackLineHighCap.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxPlaybackLineHighCap.FormattingEnabled = true;
+            this.comboBoxPlaybackLineHighCap.Location = new System.Drawing.Point(188, 66);
+            this.comboBoxPlaybackLineHighCap.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.comboBoxPlaybackLineHighCap.Name = "comboBoxPlaybackLineHighCap";
+            this.comboBoxPlaybackLineHighCap.Size = new System.Drawing.Size(148, 28);
+            this.comboBoxPlaybackLineHighCap.TabIndex = 34;
+            // 
+            // label12
+            // 
+            this.label12.AutoSize = true;
+            this.label12.Location = new System.Drawing.Point(188, 42);
+            this.label12.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label12.Name = "label12";
+            this.label12.Size = new System.Drawing.Size(125, 20);
+            this.label12.TabIndex = 33;
+            this.label12.Text = "Type of high cap";
+            // 
+            // checkBoxPlaybackLine
+            // 
+            this.checkBoxPlaybackLine.AutoSize = true;
+            this.checkBoxPlaybackLine.Location = new System.Drawing.Point(176, 0);
+            this.checkBoxPlaybackLine.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxPlaybackLine.Name = "checkBoxPlaybackLine";
+            this.checkBoxPlaybackLine.Size = new System.Drawing.Size(81, 24);
+            this.checkBoxPlaybackLine.TabIndex = 32;
+            this.checkBoxPlaybackLine.Text = "Visible";
+            this.checkBoxPlaybackLine.UseVisualStyleBackColor = true;
+            // 
+            // textBoxPlayLineWidth
+            // 
+            this.textBoxPlayLineWidth.Location = new System.Drawing.Point(834, 37);
+            this.textBoxPlayLineWidth.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.textBoxPlayLineWidth.Name = "textBoxPlayLineWidth";
+            this.textBoxPlayLineWidth.Size = new System.Drawing.Size(62, 26);
+            this.textBoxPlayLineWidth.TabIndex = 31;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(772, 42);
+            this.label2.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(50, 20);
+            this.label2.TabIndex = 30;
+            this.label2.Text = "Width";
+            // 
+            // comboBoxPlaybackLineDashStyle
+            // 
+            this.comboBoxPlaybackLineDashStyle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxPlaybackLineDashStyle.FormattingEnabled = true;
+            this.comboBoxPlaybackLineDashStyle.Location = new System.Drawing.Point(24, 66);
+            this.comboBoxPlaybackLineDashStyle.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.comboBoxPlaybackLineDashStyle.Name = "comboBoxPlaybackLineDashStyle";
+            this.comboBoxPlaybackLineDashStyle.Size = new System.Drawing.Size(148, 28);
+            this.comboBoxPlaybackLineDashStyle.TabIndex = 29;
+            // 
+            // label13
+            // 
+            this.label13.AutoSize = true;
+            this.label13.Location = new System.Drawing.Point(24, 42);
+            this.label13.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label13.Name = "label13";
+            this.label13.Size = new System.Drawing.Size(136, 20);
+            this.label13.TabIndex = 28;
+            this.label13.Text = "Type of dash style";
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(613, 604);
+            this.buttonCancel.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(141, 38);
+            this.buttonCancel.TabIndex = 15;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(445, 604);
+            this.buttonOK.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(141, 38);
+            this.buttonOK.TabIndex = 14;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // groupBox1
+            // 
+            this.groupBox1.Controls.Add(this.checkBoxUseHalfColor);
+            this.groupBox1.Controls.Add(this.label7);
+            this.groupBox1.Controls.Add(this.labelBorder);
+            this.groupBox1.Controls.Add(this.label1);
+            this.groupBox1.Controls.Add(this.labelWaveformLineCenter);
+            this.groupBox1.Controls.Add(this.label3);
+            this.groupBox1.Controls.Add(this.label6);
+            this.groupBox1.Controls.Add(this.labelWaveformLinePeaks);
+            this.groupBox1.Controls.Add(this.labelWaveformBackground);
+            this.groupBox1.Controls.Add(this.label4);
+            this.groupBox1.Controls.Add(this.labelPlaybackLine);
+            this.groupBox1.Location = new System.Drawing.Point(18, 18);
+            this.groupBox1.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox1.Name = "groupBox1";
+            this.groupBox1.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox1.Size = new System.Drawing.Size(290, 421);
+            this.groupBox1.TabIndex = 13;
+            this.groupBox1.TabStop = false;
+            this.groupBox1.Text = "Colors (click color rectangle to edit)";
+            // 
+            // checkBoxUseHalfColor
+            // 
+            this.checkBoxUseHalfColor.AutoSize = true;
+            this.checkBoxUseHalfColor.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.checkBoxUseHalfColor.Location = new System.Drawing.Point(45, 262);
+            this.checkBoxUseHalfColor.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxUseHalfColor.Name = "checkBoxUseHalfColor";
+            this.checkBoxUseHalfColor.Size = new System.Drawing.Size(202, 24);
+            this.checkBoxUseHalfColor.TabIndex = 31;
+            this.checkBoxUseHalfColor.Text = "Use half color for peaks";
+            this.checkBoxUseHalfColor.UseVisualStyleBackColor = true;
+            // 
+            // label7
+            // 
+            this.label7.Location = new System.Drawing.Point(27, 43);
+            this.label7.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label7.Name = "label7";
+            this.label7.Size = new System.Drawing.Size(186, 25);
+            this.label7.TabIndex = 26;
+            this.label7.Text = "Border";
+            this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // labelBorder
+            // 
+            this.labelBorder.BackColor = System.Drawing.Color.White;
+            this.labelBorder.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelBorder.ForeColor = System.Drawing.Color.Black;
+            this.labelBorder.Location = new System.Drawing.Point(230, 43);
+            this.labelBorder.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelBorder.Name = "labelBorder";
+            this.labelBorder.Size = new System.Drawing.Size(23, 24);
+            this.labelBorder.TabIndex = 25;
+            this.labelBorder.Click += new System.EventHandler(this.labelBorder_Click);
+            // 
+            // label1
+            // 
+            this.label1.Location = new System.Drawing.Point(27, 172);
+            this.label1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(186, 25);
+            this.label1.TabIndex = 24;
+            this.label1.Text = "Waveform line center";
+            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // labelWaveformLineCenter
+            // 
+            this.labelWaveformLineCenter.BackColor = System.Drawing.Color.White;
+            this.labelWaveformLineCenter.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelWaveformLineCenter.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.labelWaveformLineCenter.Location = new System.Drawing.Point(230, 172);
+            this.labelWaveformLineCenter.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelWaveformLineCenter.Name = "labelWaveformLineCenter";
+            this.labelWaveformLineCenter.Size = new System.Drawing.Size(23, 24);
+            this.labelWaveformLineCenter.TabIndex = 23;
+            this.labelWaveformLineCenter.Click += new System.EventHandler(this.labelWaveformLineCenter_Click);
+            // 
+            // label3
+            // 
+            this.label3.Location = new System.Drawing.Point(27, 215);
+            this.label3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label3.Name = "label3";
+            this.label3.Size = new System.Drawing.Size(186, 25);
+            this.label3.TabIndex = 22;
+            this.label3.Text = "Waveform line peaks";
+            this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // label6
+            // 
+            this.label6.Location = new System.Drawing.Point(27, 129);
+            this.label6.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label6.Name = "label6";
+            this.label6.Size = new System.Drawing.Size(186, 25);
+            this.label6.TabIndex = 21;
+            this.label6.Text = "Waveform background";
+            this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // labelWaveformLinePeaks
+            // 
+            this.labelWaveformLinePeaks.BackColor = System.Drawing.Color.White;
+            this.labelWaveformLinePeaks.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelWaveformLinePeaks.ForeColor = System.Drawing.Color.Black;
+            this.labelWaveformLinePeaks.Location = new System.Drawing.Point(230, 215);
+            this.labelWaveformLinePeaks.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelWaveformLinePeaks.Name = "labelWaveformLinePeaks";
+            this.labelWaveformLinePeaks.Size = new System.Drawing.Size(23, 24);
+            this.labelWaveformLinePeaks.TabIndex = 20;
+            this.labelWaveformLinePeaks.Click += new System.EventHandler(this.labelWaveformLinePeaks_Click);
+            // 
+            // labelWaveformBackground
+            // 
+            this.labelWaveformBackground.BackColor = System.Drawing.Color.White;
+            this.labelWaveformBackground.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelWaveformBackground.ForeColor = System.Drawing.Color.Black;
+            this.labelWaveformBackground.Location = new System.Drawing.Point(230, 129);
+            this.labelWaveformBackground.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelWaveformBackground.Name = "labelWaveformBackground";
+            this.labelWaveformBackground.Size = new System.Drawing.Size(23, 24);
+            this.labelWaveformBackground.TabIndex = 19;
+            this.labelWaveformBackground.Click += new System.EventHandler(this.labelWaveformBackground_Click);
+            // 
+            // label4
+            // 
+            this.label4.Location = new System.Drawing.Point(27, 86);
+            this.label4.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label4.Name = "label4";
+            this.label4.Size = new System.Drawing.Size(186, 25);
+            this.label4.TabIndex = 12;
+            this.label4.Text = "Playback position line";
+            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // labelPlaybackLine
+            // 
+            this.labelPlaybackLine.BackColor = System.Drawing.Color.White;
+            this.labelPlaybackLine.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelPlaybackLine.ForeColor = System.Drawing.Color.Black;
+            this.labelPlaybackLine.Location = new System.Drawing.Point(230, 86);
+            this.labelPlaybackLine.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelPlaybackLine.Name = "labelPlaybackLine";
+            this.labelPlaybackLine.Size = new System.Drawing.Size(23, 24);
+            this.labelPlaybackLine.TabIndex = 3;
+            this.labelPlaybackLine.Click += new System.EventHandler(this.labelPlaybackLine_Click);
+            // 
+            // groupBox2
+            // 
+            this.groupBox2.Controls.Add(this.checkBoxAppearance3d);
+            this.groupBox2.Controls.Add(this.comboBoxUpdateSpeed);
+            this.groupBox2.Controls.Add(this.label11);
+            this.groupBox2.Controls.Add(this.textBoxWaveIntensity);
+            this.groupBox2.Controls.Add(this.label8);
+            this.groupBox2.Controls.Add(this.comboBoxStereoMode);
+            this.groupBox2.Controls.Add(this.label10);
+            this.groupBox2.Location = new System.Drawing.Point(316, 18);
+            this.groupBox2.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox2.Name = "groupBox2";
+            this.groupBox2.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox2.Size = new System.Drawing.Size(417, 421);
+            this.groupBox2.TabIndex = 17;
+            this.groupBox2.TabStop = false;
+            this.groupBox2.Text = "Visualization";
+            // 
+            // checkBoxAppearance3d
+            // 
+            this.checkBoxAppearance3d.AutoSize = true;
+            this.checkBoxAppearance3d.Location = new System.Drawing.Point(20, 42);
+            this.checkBoxAppearance3d.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxAppearance3d.Name = "checkBoxAppearance3d";
+            this.checkBoxAppearance3d.Size = new System.Drawing.Size(147, 24);
+            this.checkBoxAppearance3d.TabIndex = 15;
+            this.checkBoxAppearance3d.Text = "Appearance 3D";
+            this.checkBoxAppearance3d.UseVisualStyleBackColor = true;
+            // 
+            // comboBoxUpdateSpeed
+            // 
+            this.comboBoxUpdateSpeed.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxUpdateSpeed.FormattingEnabled = true;
+            this.comboBoxUpdateSpeed.Location = new System.Drawing.Point(20, 194);
+            this.comboBoxUpdateSpeed.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.comboBoxUpdateSpeed.Name = "comboBoxUpdateSpeed";
+            this.comboBoxUpdateSpeed.Size = new System.Drawing.Size(362, 28);
+            this.comboBoxUpdateSpeed.TabIndex = 14;
+            // 
+            // label11
+            // 
+            this.label11.AutoSize = true;
+            this.label11.Location = new System.Drawing.Point(15, 169);
+            this.label11.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label11.Name = "label11";
+            this.label11.Size = new System.Drawing.Size(110, 20);
+            this.label11.TabIndex = 13;
+            this.label11.Text = "Update speed";
+            // 
+            // textBoxWaveIntensity
+            // 
+            this.textBoxWaveIntensity.Location = new System.Drawing.Point(320, 255);
+            this.textBoxWaveIntensity.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.textBoxWaveIntensity.Name = "textBoxWaveIntensity";
+            this.textBoxWaveIntensity.Size = new System.Drawing.Size(62, 26);
+            this.textBoxWaveIntensity.TabIndex = 12;
+            // 
+            // label8
+            // 
+            this.label8.AutoSize = true;
+            this.label8.Location = new System.Drawing.Point(15, 260);
+            this.label8.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label8.Name = "label8";
+            this.label8.Size = new System.Drawing.Size(216, 20);
+            this.label8.TabIndex = 11;
+            this.label8.Text = "Waveform line intensity factor";
+            // 
+            // comboBoxStereoMode
+            // 
+            this.comboBoxStereoMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxStereoMode.FormattingEnabled = true;
+            this.comboBoxStereoMode.Location = new System.Drawing.Point(20, 114);
+            this.comboBoxStereoMode.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.comboBoxStereoMode.Name = "comboBoxStereoMode";
+            this.comboBoxStereoMode.Size = new System.Drawing.Size(362, 28);
+            this.comboBoxStereoMode.TabIndex = 7;
+            // 
+            // label10
+            // 
+            this.label10.AutoSize = true;
+            this.label10.Location = new System.Drawing.Point(15, 89);
+            this.label10.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label10.Name = "label10";
+            this.label10.Size = new System.Drawing.Size(190, 20);
+            this.label10.TabIndex = 3;
+            this.label10.Text = "Stereo visualization mode";
+            // 
+            // groupBox3
+            // 
+            this.groupBox3.Controls.Add(this.checkBoxWaveRanges);
+            this.groupBox3.Controls.Add(this.checkBoxHorizontalLines);
+            this.groupBox3.Controls.Add(this.checkBoxVerticalLines);
+            this.groupBox3.Location = new System.Drawing.Point(742, 23);
+            this.groupBox3.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox3.Name = "groupBox3";
+            this.groupBox3.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox3.Size = new System.Drawing.Size(441, 163);
+            this.groupBox3.TabIndex = 18;
+            this.groupBox3.TabStop = false;
+            this.groupBox3.Text = "Graphic items on scroller";
+            // 
+            // checkBoxWaveRanges
+            // 
+            this.checkBoxWaveRanges.AutoSize = true;
+            this.checkBoxWaveRanges.Location = new System.Drawing.Point(27, 126);
+            this.checkBoxWaveRanges.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxWaveRanges.Name = "checkBoxWaveRanges";
+            this.checkBoxWaveRanges.Size = new System.Drawing.Size(128, 24);
+            this.checkBoxWaveRanges.TabIndex = 2;
+            this.checkBoxWaveRanges.Text = "Wave ranges";
+            this.checkBoxWaveRanges.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxHorizontalLines
+            // 
+            this.checkBoxHorizontalLines.AutoSize = true;
+            this.checkBoxHorizontalLines.Location = new System.Drawing.Point(27, 83);
+            this.checkBoxHorizontalLines.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxHorizontalLines.Name = "checkBoxHorizontalLines";
+            this.checkBoxHorizontalLines.Size = new System.Drawing.Size(143, 24);
+            this.checkBoxHorizontalLines.TabIndex = 1;
+            this.checkBoxHorizontalLines.Text = "Horizontal lines";
+            this.checkBoxHorizontalLines.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxVerticalLines
+            // 
+            this.checkBoxVerticalLines.AutoSize = true;
+            this.checkBoxVerticalLines.Location = new System.Drawing.Point(27, 37);
+            this.checkBoxVerticalLines.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxVerticalLines.Name = "checkBoxVerticalLines";
+            this.checkBoxVerticalLines.Size = new System.Drawing.Size(124, 24);
+            this.checkBoxVerticalLines.TabIndex = 0;
+            this.checkBoxVerticalLines.Text = "Vertical lines";
+            this.checkBoxVerticalLines.UseVisualStyleBackColor = true;
+            // 
+            // groupBox5
+            // 
+            this.groupBox5.Controls.Add(this.checkBoxEnableWheel);
+            this.groupBox5.Controls.Add(this.trackBarMouseWheelSensitivity);
+            this.groupBox5.Controls.Add(this.labelMouseWheelSens);
+            this.groupBox5.Controls.Add(this.textBoxSensitivity);
+            this.groupBox5.Controls.Add(this.label14);
+            this.groupBox5.Controls.Add(this.checkBoxEnablePlayOnScroll);
+            this.groupBox5.Location = new System.Drawing.Point(742, 197);
+            this.groupBox5.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox5.Name = "groupBox5";
+            this.groupBox5.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.groupBox5.Size = new System.Drawing.Size(441, 242);
+            this.groupBox5.TabIndex = 40;
+            this.groupBox5.TabStop = false;
+            this.groupBox5.Text = "Playback during manual scrolling";
+            // 
+            // textBoxSensitivity
+            // 
+            this.textBoxSensitivity.Location = new System.Drawing.Point(274, 71);
+            this.textBoxSensitivity.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.textBoxSensitivity.Name = "textBoxSensitivity";
+            this.textBoxSensitivity.Size = new System.Drawing.Size(94, 26);
+            this.textBoxSensitivity.TabIndex = 2;
+            // 
+            // label14
+            // 
+            this.label14.AutoSize = true;
+            this.label14.Location = new System.Drawing.Point(28, 74);
+            this.label14.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.label14.Name = "label14";
+            this.label14.Size = new System.Drawing.Size(214, 20);
+            this.label14.TabIndex = 1;
+            this.label14.Text = "Scroll sensitivity (percentage)";
+            this.label14.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            // 
+            // checkBoxEnablePlayOnScroll
+            // 
+            this.checkBoxEnablePlayOnScroll.AutoSize = true;
+            this.checkBoxEnablePlayOnScroll.Location = new System.Drawing.Point(30, 31);
+            this.checkBoxEnablePlayOnScroll.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.checkBoxEnablePlayOnScroll.Name = "checkBoxEnablePlayOnScroll";
+            this.checkBoxEnablePlayOnScroll.Size = new System.Drawing.Size(316, 24);
+            this.checkBoxEnablePlayOnScroll.TabIndex = 0;
+            this.checkBoxEnablePlayOnScroll.Text = "Enable playback during manual scrolling";
+            this.checkBoxEnablePlayOnScroll.UseVisualStyleBackColor = true;
+            // 
+            // checkBoxEnableWheel
+            // 
+            this.checkBoxEnableWheel.AutoSize = true;
+            this.checkBoxEnableWheel.Location = new System.Drawing.Point(27, 125);
+            this.checkBoxEnableWheel.Name = "checkBoxEnableWheel";
+            this.checkBoxEnableWheel.Size = new System.Drawing.Size(243, 24);
+            this.checkBoxEnableWheel.TabIndex = 44;
+            this.checkBoxEnableWheel.Text = "Enable mouse wheel scrolling";
+            this.checkBoxEnableWheel.UseVisualStyleBackColor = true;
+            this.checkBoxEnableWheel.CheckedChanged += new System.EventHandler(this.checkBoxEnableWheel_CheckedChanged);
+            // 
+            // trackBarMouseWheelSensitivity
+            // 
+            this.trackBarMouseWheelSensitivity.AutoSize = false;
+            this.trackBarMouseWheelSensitivity.Location = new System.Drawing.Point(27, 194);
+            this.trackBarMouseWheelSensitivity.Maximum = 5000;
+            this.trackBarMouseWheelSensitivity.Minimum = 100;
+            this.trackBarMouseWheelSensitivity.Name = "trackBarMouseWheelSensitivity";
+            this.trackBarMouseWheelSensitivity.Size = new System.Drawing.Size(397, 43);
+            this.trackBarMouseWheelSensitivity.TabIndex = 46;
+            this.trackBarMouseWheelSensitivity.TickFrequency = 200;
+            this.trackBarMouseWheelSensitivity.Value = 100;
+            this.trackBarMouseWheelSensitivity.Visible = false;
+            this.trackBarMouseWheelSensitivity.Scroll += new System.EventHandler(this.trackBarMouseWheelSensitivity_Scroll);
+            this.trackBarMouseWheelSensitivity.ValueChanged += new System.EventHandler(this.trackBarMouseWheelSensitivity_ValueChanged);
+            // 
+            // labelMouseWheelSens
+            // 
+            this.labelMouseWheelSens.AutoSize = true;
+            this.labelMouseWheelSens.Location = new System.Drawing.Point(27, 161);
+            this.labelMouseWheelSens.Name = "labelMouseWheelSens";
+            this.labelMouseWheelSens.Size = new System.Drawing.Size(181, 20);
+            this.labelMouseWheelSens.TabIndex = 45;
+            this.labelMouseWheelSens.Text = "Mouse wheel sensitivity: ";
+            this.labelMouseWheelSens.Visible = false;
+            // 
+            // FormScrollerSettings
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1198, 659);
+            this.ControlBox = false;
+            this.Controls.Add(this.groupBox5);
+            this.Controls.Add(this.groupBox3);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox4);
+            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.groupBox1);
+            this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.Name = "FormScrollerSettings";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Waveform scroller settings";
+            this.Load += new System.EventHandler(this.FormScrollerSettings_Load);
+            this.groupBox4.ResumeLayout(false);
+            this.groupBox4.PerformLayout();
+            this.groupBox1.ResumeLayout(false);
+            this.groupBox1.PerformLayout();
+            this.groupBox2.ResumeLayout(false);
+            this.groupBox2.PerformLayout();
+            this.groupBox3.ResumeLayout(false);
+            this.groupBox3.PerformLayout();
+            this.groupBox5.ResumeLayout(false);
+            this.groupBox5.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.trackBarMouseWheelSensitivity)).EndInit();
+            this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
