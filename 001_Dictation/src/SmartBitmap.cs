@@ -7,13 +7,13 @@ namespace Dictation
 	/// </summary>
 	public class SmartBitmap
 	{
-		public int m_hBitmap;
-		[DllImport("gdi32.dll")] public static extern bool DeleteObject(int hObject);
+		public System.IntPtr m_hBitmap;
+		[DllImport("gdi32.dll")] public static extern bool DeleteObject(System.IntPtr hObject);
 		public SmartBitmap(System.Drawing.Bitmap bmp)
 		{
 			// GetHbitmap creates a new GDI bitmap owned by this object; the source Bitmap can be
 			// disposed independently.
-			m_hBitmap = bmp.GetHbitmap().ToInt32();
+			m_hBitmap = bmp.GetHbitmap();
 		}
 		~SmartBitmap()
 		{
