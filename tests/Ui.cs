@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+// WinForms under Mono is single-threaded.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	static class Ui
+	{
+		public static T Find<T>(Control form, string name) where T : Control
+		{
+			return (T)form.Controls.Find(name, true)[0];
+		}
+
+		/// <summary>
+		/// Runs trigger; the first modal form (dialog or message box) that opens meanwhile is
+		/// handed to act, then closed if act left it open. Returns that form, or null where none
+		/// opened.
+		/// </summary>
+		public static Form Modal(Action trigger, Action<Form> act)
+		{
+			Form modal = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+				if (modal == null && top.Modal)
+				{
+					modal = top;
+					act(top);
+					if (top.Visible)
+						top.Close();
+				}
+			};
+			timer.Start();
+			trigger();
+			timer.Dispose();
+			return modal;
+		}
+
+		public static void Press(Control form, string buttonText)
+		{
+			form.Controls.OfType<Button>().First(b => b.Text == buttonText).PerformClick();
+		}
+
+		/// <summary>
+		/// Clicks a control that has no PerformClick, such as a colour swatch label.
+		/// </summary>
+		public static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>
+		/// In Mono's colour dialog: picks the first base colour, a light red, then OK.
+		/// </summary>
+		public static void PickColor(Form colorDialog)
+		{
+			Control baseColors = colorDialog.Controls.Cast<Control>().First(c => c.GetType().Name == "BaseColorControl");
+			// The 16 user colours, all white, come first.
+			Click(baseColors.Controls[16]);
+			Press(colorDialog, "OK");
+		}
+	}
+}
