@@ -132,18 +132,16 @@ namespace Tests
 		{
 			FormPictures form = Open();
 			Browse(form, WritePicture(m_strFolder));
-			TextBox transparency = Find<TextBox>(form, "textBoxTranspFactor");
-			foreach (string value in new string[] { "256", "" })
+			OkRejects(form, new string[][]
 			{
-				transparency.Text = value;
-				Assert.NotNull(Modal(() => Press(form, "OK"), box => { }));
-				Assert.False(form.IsDisposed);
+				new string[] { "textBoxTranspFactor", "256", "255" },
+				new string[] { "textBoxTranspFactor", "", "255" }
+			}, () =>
+			{
 				IntPtr hBitmap = IntPtr.Zero;
 				m_recorder.DisplayWaveformAnalyzer.GraphicItemBuddyPictureGet(m_nUniqueId, ref hBitmap);
 				Assert.Equal(IntPtr.Zero, hBitmap);
-			}
-			transparency.Text = "255";
-			Press(form, "OK");
+			});
 			Assert.Equal(255, StoredParams().nTranspFactor);
 		}
 	}

@@ -178,24 +178,14 @@ namespace Tests
 			WSCROLLER_SETTINGS before = Stored();
 			FormScrollerSettings form = Open();
 			Find<CheckBox>(form, "checkBoxAppearance3d").Checked = true;
-			string[][] cases =
+			OkRejects(form, new string[][]
 			{
 				new string[] { "textBoxWaveIntensity", "101", "100" },
 				new string[] { "textBoxPlayLineTransp", "256", "255" },
 				new string[] { "textBoxPlayLineWidth", "0", "1" },
 				new string[] { "textBoxSensitivity", "9", "10" },
 				new string[] { "textBoxWaveIntensity", "", "0" }
-			};
-			foreach (string[] c in cases)
-			{
-				TextBox textBox = Find<TextBox>(form, c[0]);
-				textBox.Text = c[1];
-				Assert.NotNull(Modal(() => Press(form, "OK"), box => { }));
-				Assert.False(form.IsDisposed, c[0]);
-				Assert.Equal(before, Stored());
-				textBox.Text = c[2];
-			}
-			Press(form, "OK");
+			}, () => Assert.Equal(before, Stored()));
 			Assert.True(Stored().bAppearance3d);
 		}
 	}

@@ -70,24 +70,14 @@ namespace Tests
 		{
 			FormText form = Open();
 			Find<TextBox>(form, "textBoxBuddyText").Text = "Peak";
-			string[][] cases =
+			string text = "";
+			Font font = null;
+			OkRejects(form, new string[][]
 			{
 				new string[] { "textBoxOutlineWidth", "0", "1" },
 				new string[] { "textBoxTranspFactor", "256", "255" },
 				new string[] { "textBoxOutlineWidth", "", "1" }
-			};
-			foreach (string[] c in cases)
-			{
-				TextBox textBox = Find<TextBox>(form, c[0]);
-				textBox.Text = c[1];
-				Assert.NotNull(Modal(() => Press(form, "OK"), box => { }));
-				Assert.False(form.IsDisposed, c[0]);
-				string text = "";
-				Font font = null;
-				Assert.NotEqual(enumErrorCodes.AR_OK, m_recorder.DisplayWaveformAnalyzer.GraphicItemBuddyTextGet(m_nUniqueId, ref text, ref font));
-				textBox.Text = c[2];
-			}
-			Press(form, "OK");
+			}, () => Assert.NotEqual(enumErrorCodes.AR_OK, m_recorder.DisplayWaveformAnalyzer.GraphicItemBuddyTextGet(m_nUniqueId, ref text, ref font)));
 			WANALYZER_BUDDY_TEXT textParams = new WANALYZER_BUDDY_TEXT();
 			m_recorder.DisplayWaveformAnalyzer.GraphicItemBuddyTextParamsGet(m_nUniqueId, ref textParams);
 			Assert.Equal(255, textParams.nTranspFactor);

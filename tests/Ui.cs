@@ -42,6 +42,25 @@ namespace Tests
 			return modal;
 		}
 
+		/// <summary>
+		/// For each case { text box, value out of range, value in range }: OK with the first
+		/// value shows a message box and leaves the form open, nothingStored holds, and the value
+		/// in range is put back. Then OK.
+		/// </summary>
+		public static void OkRejects(Form form, string[][] cases, Action nothingStored)
+		{
+			foreach (string[] c in cases)
+			{
+				TextBox textBox = (TextBox)form.Controls.Find(c[0], true)[0];
+				textBox.Text = c[1];
+				Xunit.Assert.NotNull(Modal(() => Press(form, "OK"), box => { }));
+				Xunit.Assert.False(form.IsDisposed, c[0]);
+				nothingStored();
+				textBox.Text = c[2];
+			}
+			Press(form, "OK");
+		}
+
 		public static void Press(Control form, string buttonText)
 		{
 			form.Controls.OfType<Button>().First(b => b.Text == buttonText).PerformClick();
