@@ -67,16 +67,29 @@ namespace Tests
 		{
 			Assert.NotNull(Modal(() => Press(form, "Choose a picture file..."), dialog =>
 			{
-				// Mono's file dialog makes thumbnails of the pictures in its folder on a thread of its
-				// own, and choosing while that thread is at work deadlocks: give it time first.
-				DateTime until = DateTime.Now.AddMilliseconds(500);
-				while (DateTime.Now < until)
-				{
-					Application.DoEvents();
-				}
-				dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+				ComboBox fileName = dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+				// The dialog refuses a whole path while its folder is one that is gone, so it goes
+				// to the picture's folder first.
+				Settle();
+				fileName.Text = Path.GetDirectoryName(path);
+				Press(dialog, "Open");
+				Settle();
+				fileName.Text = Path.GetFileName(path);
 				Press(dialog, "Open");
 			}));
+		}
+
+		/// <summary>
+		/// Mono's file dialog makes thumbnails of the pictures in its folder on a thread of its own,
+		/// and choosing while that thread is at work deadlocks: this gives it time.
+		/// </summary>
+		private static void Settle()
+		{
+			DateTime until = DateTime.Now.AddMilliseconds(500);
+			while (DateTime.Now < until)
+			{
+				Application.DoEvents();
+			}
 		}
 
 		[Fact]
