@@ -18,6 +18,14 @@ namespace Tests
 			Assert.False(weak.IsAlive);
 		}
 
+		[Fact]
+		public void DisposeFreesTheHandleAtOnce()
+		{
+			SmartBitmap smart = new SmartBitmap(new Bitmap(3, 2));
+			smart.Dispose();
+			Assert.Equal(IntPtr.Zero, smart.m_hBitmap);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static WeakReference WrapAndCheck()
 		{
