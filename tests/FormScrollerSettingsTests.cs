@@ -153,9 +153,7 @@ namespace Tests
 			Assert.Equal(border.BackColor, s.colorBorder);
 			Assert.Equal(enumLineCaps.LINE_CAP_ARROW_ANCHOR, s.nPositionLineHighCap);
 			Assert.Equal(enumGraphicItemMaskValues.WSCROLLER_GRITEM_VERTICAL_LINES | enumGraphicItemMaskValues.WSCROLLER_GRITEM_HORIZONTAL_LINES | enumGraphicItemMaskValues.WSCROLLER_GRITEM_WAVE_RANGES, s.nGraphicItemsMask);
-			// With the wheel on, OK stores the fastest update speed whatever the combo shows.
-			Assert.Equal(enumWaveScrollerAutoUpdate.AUTO_UPDATE_15_MS, s.nUpdateSpeed);
-			edited["comboBoxUpdateSpeed"] = 0;
+			Assert.Equal(enumWaveScrollerAutoUpdate.AUTO_UPDATE_105_MS, s.nUpdateSpeed);
 			Assert.Equal(edited, Shown(Open(), new Dictionary<string, object>()));
 		}
 

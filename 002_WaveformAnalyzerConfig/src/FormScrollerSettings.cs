@@ -312,11 +312,8 @@ namespace WaveformAnalyzerConfig
             {
                 // The track bar value is passed as the up sensitivity, with 0 for down.
                 audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, trackBarMouseWheelSensitivity.Value, 0, 10);
-                // This overrides the update speed chosen in the combo box, which the first
-                // SettingsSet above has already applied. With the wheel enabled the stored speed
-                // becomes index 0, otherwise index 2, so the combo's choice is not what remains in
-                // effect.
-                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)(0);
+                // The settings are applied again with the update speed chosen in the combo box.
+                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)comboBoxUpdateSpeed.SelectedIndex;
                 audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
             }
             else
@@ -324,7 +321,7 @@ namespace WaveformAnalyzerConfig
                 // Both wheel sensitivities are zero here, which is exactly the pair Load treats as
                 // "wheel disabled" when the dialog reopens.
                 audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, 0, 0, -1);
-                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)2;
+                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)comboBoxUpdateSpeed.SelectedIndex;
                 audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
             }
 
