@@ -61,9 +61,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Browse, and choose path in Mono's file dialog.
+		/// Browse, and choose path in Mono's file dialog; then takes a message box that follows.
 		/// </summary>
-		internal static void Browse(Form form, string path)
+		internal static void Browse(Form form, string path, Action<Form> then = null)
 		{
 			Assert.NotNull(Modal(() => Press(form, "Choose a picture file..."), dialog =>
 			{
@@ -76,7 +76,7 @@ namespace Tests
 				Settle();
 				fileName.Text = Path.GetFileName(path);
 				Press(dialog, "Open");
-			}));
+			}, then));
 		}
 
 		/// <summary>
@@ -141,14 +141,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void OkWithATransparencyOutOfRangeShowsAMessageAndStoresNothing()
+		public void OkWithAValueOutOfRangeShowsAMessageAndStoresNothing()
 		{
 			FormPictures form = Open();
 			Browse(form, WritePicture(m_strFolder));
 			OkRejects(form, new string[][]
 			{
 				new string[] { "textBoxTranspFactor", "256", "255" },
-				new string[] { "textBoxTranspFactor", "", "255" }
+				new string[] { "textBoxTranspFactor", "", "255" },
+				new string[] { "textBoxResizeWidth", "", "6" },
+				new string[] { "textBoxResizeHeight", "x", "4" }
 			}, () =>
 			{
 				IntPtr hBitmap = IntPtr.Zero;
@@ -156,6 +158,19 @@ namespace Tests
 				Assert.Equal(IntPtr.Zero, hBitmap);
 			});
 			Assert.Equal(255, StoredParams().nTranspFactor);
+		}
+
+		[Fact]
+		public void BrowsingToAFileThatIsNoPictureShowsAMessageAndKeepsNoPath()
+		{
+			string path = Path.Combine(m_strFolder, "notes.txt");
+			File.WriteAllText(path, "no picture");
+			FormPictures form = Open();
+			Form box = null;
+			Browse(form, path, b => box = b);
+			Assert.NotNull(box);
+			Assert.Equal("", form.m_strPathname);
+			form.Close();
 		}
 	}
 }

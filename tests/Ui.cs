@@ -17,24 +17,32 @@ namespace Tests
 
 		/// <summary>
 		/// Runs trigger; the first modal form (dialog or message box) that opens meanwhile is
-		/// handed to act, then closed if act left it open. Returns that form, or null where none
-		/// opened.
+		/// handed to act, and the next one, if any, to then; each is closed if left open. Returns
+		/// the first, or null where none opened.
 		/// </summary>
-		public static Form Modal(Action trigger, Action<Form> act)
+		public static Form Modal(Action trigger, Action<Form> act, Action<Form> then = null)
 		{
 			Form modal = null;
+			Form next = null;
 			Timer timer = new Timer();
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
 				Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-				if (modal == null && top.Modal)
+				if (!top.Modal || top == modal || next != null || (modal != null && then == null))
+					return;
+				if (modal == null)
 				{
 					modal = top;
 					act(top);
-					if (top.Visible)
-						top.Close();
 				}
+				else
+				{
+					next = top;
+					then(top);
+				}
+				if (top.Visible)
+					top.Close();
 			};
 			timer.Start();
 			trigger();

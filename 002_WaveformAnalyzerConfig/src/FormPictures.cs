@@ -418,12 +418,27 @@ namespace WaveformAnalyzerConfig
 				System.Windows.Forms.MessageBox.Show("The specified transparent factor is not within the supported range. Please, enter a number between 0 and 255");
 				return;
 			}
+			short resizeWidth, resizeHeight;
+			if(!Int16.TryParse(textBoxResizeWidth.Text, out resizeWidth) || resizeWidth < 0)
+			{
+				textBoxResizeWidth.Focus();
+				textBoxResizeWidth.SelectAll();
+				System.Windows.Forms.MessageBox.Show("The specified width is not within the supported range. Please, enter a number between 0 and 32767");
+				return;
+			}
+			if(!Int16.TryParse(textBoxResizeHeight.Text, out resizeHeight) || resizeHeight < 0)
+			{
+				textBoxResizeHeight.Focus();
+				textBoxResizeHeight.SelectAll();
+				System.Windows.Forms.MessageBox.Show("The specified height is not within the supported range. Please, enter a number between 0 and 32767");
+				return;
+			}
 			// Fill out the struct
 			WANALYZER_BUDDY_PICTURE buddyPicParams = new WANALYZER_BUDDY_PICTURE();
 			buddyPicParams.nTranspFactor = transpFactor;
 			buddyPicParams.colorTransp = labelTranspColor.BackColor;
-			buddyPicParams.nResizeWidth = Convert.ToInt16(textBoxResizeWidth.Text);
-			buddyPicParams.nResizeHeight = Convert.ToInt16(textBoxResizeHeight.Text);
+			buddyPicParams.nResizeWidth = resizeWidth;
+			buddyPicParams.nResizeHeight = resizeHeight;
 			// All nine buttons share groupBox4 and LT starts checked, so exactly one is checked.
 			// The final else stands for RIGHT_BOTTOM.
 			if (radioButtonLT.Checked)
@@ -492,11 +507,24 @@ namespace WaveformAnalyzerConfig
 			DialogResult ret = openFileDialog1.ShowDialog();
 			if (ret == DialogResult.Cancel)
 				return;
+			// Load the picture
+			Bitmap _bitmap;
+			try
+			{
+				_bitmap = new Bitmap(openFileDialog1.FileName);
+			}
+			catch (ArgumentException)
+			{
+				System.Windows.Forms.MessageBox.Show("The chosen file is not a supported picture");
+				return;
+			}
 			// Recorded so that OK takes the file path instead of only updating params.
 			m_strPathname = openFileDialog1.FileName;
-			// Load the picture
-			Bitmap _bitmap = new Bitmap(m_strPathname);
+			// The picture shown before, which holds its file open, is no longer needed.
+			Image previous = pictureBox1.BackgroundImage;
 			pictureBox1.BackgroundImage = _bitmap;
+			if (previous != null)
+				previous.Dispose();
 			// Set transparent color
 			labelTranspColor.BackColor =  _bitmap.GetPixel(0,0);
 			// Initialize default sizes
