@@ -88,31 +88,31 @@ namespace WaveformAnalyzerConfig
                 textBoxOutlineWidth.Text = s.nOutlineWidth.ToString();
 				switch (s.nAlignment)
 				{
-					case enumBuddyAlignment.BA_LeftTop:
+					case enumBuddyAlignment.LEFT_TOP:
 						this.radioButtonLT.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_CenterTop:
+					case enumBuddyAlignment.CENTER_TOP:
 						this.radioButtonCT.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_RightTop:
+					case enumBuddyAlignment.RIGHT_TOP:
 						this.radioButtonRT.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_LeftMiddle:
+					case enumBuddyAlignment.LEFT_MIDDLE:
 						this.radioButtonLM.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_CenterMiddle:
+					case enumBuddyAlignment.CENTER_MIDDLE:
 						this.radioButtonCM.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_RightMiddle:
+					case enumBuddyAlignment.RIGHT_MIDDLE:
 						this.radioButtonRM.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_LeftBottom:
+					case enumBuddyAlignment.LEFT_BOTTOM:
 						this.radioButtonLB.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_CenterBottom:
+					case enumBuddyAlignment.CENTER_BOTTOM:
 						this.radioButtonCB.Checked = true;
 						break;
-					case enumBuddyAlignment.BA_RightBottom:
+					case enumBuddyAlignment.RIGHT_BOTTOM:
 						this.radioButtonRB.Checked = true;
 						break;							
 				}
@@ -174,25 +174,25 @@ namespace WaveformAnalyzerConfig
 			s.bKeepVisible = checkBoxKeepVisible.Checked;
 
 			// If none of the first eight buttons is checked, the chain falls back to
-			// BA_RightBottom.
+			// RIGHT_BOTTOM.
 			if (radioButtonLT.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_LeftTop;
+				s.nAlignment = enumBuddyAlignment.LEFT_TOP;
 			else if (radioButtonCT.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_CenterTop;
+				s.nAlignment = enumBuddyAlignment.CENTER_TOP;
 			else if (radioButtonRT.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_RightTop;
+				s.nAlignment = enumBuddyAlignment.RIGHT_TOP;
 			else if (radioButtonLM.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_LeftMiddle;
+				s.nAlignment = enumBuddyAlignment.LEFT_MIDDLE;
 			else if (radioButtonCM.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_CenterMiddle;
+				s.nAlignment = enumBuddyAlignment.CENTER_MIDDLE;
 			else if (radioButtonRM.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_RightMiddle;
+				s.nAlignment = enumBuddyAlignment.RIGHT_MIDDLE;
 			else if (radioButtonLB.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_LeftBottom;
+				s.nAlignment = enumBuddyAlignment.LEFT_BOTTOM;
 			else if (radioButtonCB.Checked)
-				s.nAlignment = enumBuddyAlignment.BA_CenterBottom;
+				s.nAlignment = enumBuddyAlignment.CENTER_BOTTOM;
 			else
-				s.nAlignment = enumBuddyAlignment.BA_RightBottom;
+				s.nAlignment = enumBuddyAlignment.RIGHT_BOTTOM;
 		
 			// The same call stores both new and modified text. The settings are read from the
 			// controls as they are when OK is pressed.

@@ -6,9 +6,6 @@ using System.Drawing;
 
 namespace AudioSoundRecorder
 {
-	/// <summary>
-	/// Each value has two names, since FormPictures uses the first spelling and FormText the second.
-	/// </summary>
 	public enum enumBuddyAlignment
 	{
 		LEFT_TOP,
@@ -19,16 +16,7 @@ namespace AudioSoundRecorder
 		RIGHT_MIDDLE,
 		LEFT_BOTTOM,
 		CENTER_BOTTOM,
-		RIGHT_BOTTOM,
-		BA_LeftTop = LEFT_TOP,
-		BA_CenterTop = CENTER_TOP,
-		BA_RightTop = RIGHT_TOP,
-		BA_LeftMiddle = LEFT_MIDDLE,
-		BA_CenterMiddle = CENTER_MIDDLE,
-		BA_RightMiddle = RIGHT_MIDDLE,
-		BA_LeftBottom = LEFT_BOTTOM,
-		BA_CenterBottom = CENTER_BOTTOM,
-		BA_RightBottom = RIGHT_BOTTOM
+		RIGHT_BOTTOM
 	}
 
 	public struct WANALYZER_BUDDY_PICTURE
