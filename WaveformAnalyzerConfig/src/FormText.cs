@@ -78,15 +78,15 @@ namespace WaveformAnalyzerConfig
 			if (err == enumErrorCodes.AR_OK)
 			{
 				this.Text = "Modify the buddy text";
-				WANALYZER_BUDDY_TEXT s = new WANALYZER_BUDDY_TEXT();
-				audioSoundRecorder1.DisplayWaveformAnalyzer.GraphicItemBuddyTextParamsGet(m_nUniqueId, ref s);
+				WANALYZER_BUDDY_TEXT textParams = new WANALYZER_BUDDY_TEXT();
+				audioSoundRecorder1.DisplayWaveformAnalyzer.GraphicItemBuddyTextParamsGet(m_nUniqueId, ref textParams);
 				textBoxBuddyText.Text = szText;
-				labelTextColor.BackColor = s.colorText;
-				labelTextOutlineColor.BackColor = s.colorTextOutline;
-				textBoxTranspFactor.Text = s.nTranspFactor.ToString();
-                checkBoxKeepVisible.Checked = s.bKeepVisible;
-                textBoxOutlineWidth.Text = s.nOutlineWidth.ToString();
-				switch (s.nAlignment)
+				labelTextColor.BackColor = textParams.colorText;
+				labelTextOutlineColor.BackColor = textParams.colorTextOutline;
+				textBoxTranspFactor.Text = textParams.nTranspFactor.ToString();
+                checkBoxKeepVisible.Checked = textParams.bKeepVisible;
+                textBoxOutlineWidth.Text = textParams.nOutlineWidth.ToString();
+				switch (textParams.nAlignment)
 				{
 					case enumBuddyAlignment.LEFT_TOP:
 						this.radioButtonLT.Checked = true;
@@ -164,39 +164,39 @@ namespace WaveformAnalyzerConfig
 				return ;
 			}
 
-			WANALYZER_BUDDY_TEXT s = new WANALYZER_BUDDY_TEXT();
-			s.colorText = labelTextColor.BackColor;
-			s.colorTextOutline = labelTextOutlineColor.BackColor;
+			WANALYZER_BUDDY_TEXT textParams = new WANALYZER_BUDDY_TEXT();
+			textParams.colorText = labelTextColor.BackColor;
+			textParams.colorTextOutline = labelTextOutlineColor.BackColor;
             // The same text already passed short.TryParse above, so these conversions cannot
             // throw.
-            s.nOutlineWidth = Convert.ToInt16(textBoxOutlineWidth.Text);
-			s.nTranspFactor = Convert.ToInt16(textBoxTranspFactor.Text);
-			s.bKeepVisible = checkBoxKeepVisible.Checked;
+            textParams.nOutlineWidth = Convert.ToInt16(textBoxOutlineWidth.Text);
+			textParams.nTranspFactor = Convert.ToInt16(textBoxTranspFactor.Text);
+			textParams.bKeepVisible = checkBoxKeepVisible.Checked;
 
 			// If none of the first eight buttons is checked, the chain falls back to
 			// RIGHT_BOTTOM.
 			if (radioButtonLT.Checked)
-				s.nAlignment = enumBuddyAlignment.LEFT_TOP;
+				textParams.nAlignment = enumBuddyAlignment.LEFT_TOP;
 			else if (radioButtonCT.Checked)
-				s.nAlignment = enumBuddyAlignment.CENTER_TOP;
+				textParams.nAlignment = enumBuddyAlignment.CENTER_TOP;
 			else if (radioButtonRT.Checked)
-				s.nAlignment = enumBuddyAlignment.RIGHT_TOP;
+				textParams.nAlignment = enumBuddyAlignment.RIGHT_TOP;
 			else if (radioButtonLM.Checked)
-				s.nAlignment = enumBuddyAlignment.LEFT_MIDDLE;
+				textParams.nAlignment = enumBuddyAlignment.LEFT_MIDDLE;
 			else if (radioButtonCM.Checked)
-				s.nAlignment = enumBuddyAlignment.CENTER_MIDDLE;
+				textParams.nAlignment = enumBuddyAlignment.CENTER_MIDDLE;
 			else if (radioButtonRM.Checked)
-				s.nAlignment = enumBuddyAlignment.RIGHT_MIDDLE;
+				textParams.nAlignment = enumBuddyAlignment.RIGHT_MIDDLE;
 			else if (radioButtonLB.Checked)
-				s.nAlignment = enumBuddyAlignment.LEFT_BOTTOM;
+				textParams.nAlignment = enumBuddyAlignment.LEFT_BOTTOM;
 			else if (radioButtonCB.Checked)
-				s.nAlignment = enumBuddyAlignment.CENTER_BOTTOM;
+				textParams.nAlignment = enumBuddyAlignment.CENTER_BOTTOM;
 			else
-				s.nAlignment = enumBuddyAlignment.RIGHT_BOTTOM;
+				textParams.nAlignment = enumBuddyAlignment.RIGHT_BOTTOM;
 		
 			// The same call stores both new and modified text. The settings are read from the
 			// controls as they are when OK is pressed.
-			audioSoundRecorder1.DisplayWaveformAnalyzer.GraphicItemBuddyTextSet(m_nUniqueId, textBoxBuddyText.Text, s, ref m_fontText);
+			audioSoundRecorder1.DisplayWaveformAnalyzer.GraphicItemBuddyTextSet(m_nUniqueId, textBoxBuddyText.Text, textParams, ref m_fontText);
 			this.Close();
             return;
 		}
