@@ -33,7 +33,7 @@ namespace Tests
 		{
 			FormText form = Open();
 			Assert.Equal("Add a new buddy text", form.Text);
-			Assert.Equal(Color.Black, Find<Label>(form, "labelTicksSample").BackColor);
+			Assert.Equal(Color.Black, Find<Label>(form, "labelTextSample").BackColor);
 			Find<TextBox>(form, "textBoxBuddyText").Text = "Peak";
 			Assert.NotNull(Modal(() => Press(form, "Change font ..."), dialog =>
 			{
@@ -54,9 +54,9 @@ namespace Tests
 			form = Open();
 			Assert.Equal("Modify the buddy text", form.Text);
 			Assert.Equal("Peak", Find<TextBox>(form, "textBoxBuddyText").Text);
-			Assert.Equal(14, Find<Label>(form, "labelTicksSample").Font.Size);
+			Assert.Equal(14, Find<Label>(form, "labelTextSample").Font.Size);
 			Assert.Equal(textColor.BackColor, Find<Label>(form, "labelTextColor").BackColor);
-			Assert.Equal(textColor.BackColor, Find<Label>(form, "labelTicksSample").ForeColor);
+			Assert.Equal(textColor.BackColor, Find<Label>(form, "labelTextSample").ForeColor);
 			Assert.Equal(Color.Yellow, Find<Label>(form, "labelTextOutlineColor").BackColor);
 			Assert.Equal("3", Find<TextBox>(form, "textBoxOutlineWidth").Text);
 			Assert.Equal("90", Find<TextBox>(form, "textBoxTranspFactor").Text);

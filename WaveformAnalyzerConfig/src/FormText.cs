@@ -28,7 +28,7 @@ namespace WaveformAnalyzerConfig
 		private System.Windows.Forms.Button buttonOK;
 		private System.Windows.Forms.FontDialog fontDialog1;
 		private System.Windows.Forms.Button buttonChangeFont;
-		private System.Windows.Forms.Label labelTicksSample;
+		private System.Windows.Forms.Label labelTextSample;
 		private System.Windows.Forms.TextBox textBoxBuddyText;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label3;
@@ -116,7 +116,7 @@ namespace WaveformAnalyzerConfig
 						this.radioButtonRB.Checked = true;
 						break;							
 				}
-				this.labelTicksSample.Font = m_fontText;
+				this.labelTextSample.Font = m_fontText;
 			}
 			else
 			{
@@ -125,10 +125,10 @@ namespace WaveformAnalyzerConfig
 			// Set the background color of the sample to the background color of the waveform
 			WANALYZER_WAVEFORM_SETTINGS waveSettings = new WANALYZER_WAVEFORM_SETTINGS();
 			audioSoundRecorder1.DisplayWaveformAnalyzer.SettingsWaveGet(ref waveSettings);
-			labelTicksSample.BackColor = waveSettings.colorWaveBackground;
+			labelTextSample.BackColor = waveSettings.colorWaveBackground;
 			// This runs after both branches. The preview therefore shows the loaded text colour
 			// when modifying, or the designer's white when adding.
-			labelTicksSample.ForeColor = labelTextColor.BackColor;
+			labelTextSample.ForeColor = labelTextColor.BackColor;
 
 			// ES_NUMBER makes the edit control accept only typed digits. It does not enforce a
 			// range, so buttonOK_Click still parses and range-checks both boxes.
@@ -217,7 +217,7 @@ namespace WaveformAnalyzerConfig
 				return;
 
 			m_fontText = fontDialog1.Font;
-			labelTicksSample.Font = m_fontText;
+			labelTextSample.Font = m_fontText;
             return;
 		}
 
@@ -281,7 +281,7 @@ namespace WaveformAnalyzerConfig
             this.buttonOK = new System.Windows.Forms.Button();
             this.fontDialog1 = new System.Windows.Forms.FontDialog();
             this.buttonChangeFont = new System.Windows.Forms.Button();
-            this.labelTicksSample = new System.Windows.Forms.Label();
+            this.labelTextSample = new System.Windows.Forms.Label();
             this.textBoxBuddyText = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
@@ -435,14 +435,14 @@ namespace WaveformAnalyzerConfig
             this.buttonChangeFont.UseVisualStyleBackColor = true;
             this.buttonChangeFont.Click += new System.EventHandler(this.buttonChangeFont_Click);
             // 
-            // labelTicksSample
+            // labelTextSample
             // 
-            this.labelTicksSample.Location = new System.Drawing.Point(42, 290);
-            this.labelTicksSample.Name = "labelTicksSample";
-            this.labelTicksSample.Size = new System.Drawing.Size(321, 59);
-            this.labelTicksSample.TabIndex = 193;
-            this.labelTicksSample.Text = "Text sample";
-            this.labelTicksSample.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.labelTextSample.Location = new System.Drawing.Point(42, 290);
+            this.labelTextSample.Name = "labelTextSample";
+            this.labelTextSample.Size = new System.Drawing.Size(321, 59);
+            this.labelTextSample.TabIndex = 193;
+            this.labelTextSample.Text = "Text sample";
+            this.labelTextSample.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // textBoxBuddyText
             // 
@@ -531,7 +531,7 @@ namespace WaveformAnalyzerConfig
             this.Controls.Add(this.labelTextColor);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.textBoxBuddyText);
-            this.Controls.Add(this.labelTicksSample);
+            this.Controls.Add(this.labelTextSample);
             this.Controls.Add(this.buttonChangeFont);
             this.Controls.Add(this.checkBoxKeepVisible);
             this.Controls.Add(this.groupBox4);
