@@ -350,8 +350,7 @@ namespace WaveformAnalyzerConfig
 			{
 				this.Text = "Modify the buddy picture";
 				// Extract the Bitmap from HBITMAP pointer handle
-				Bitmap _bitmap = System.Drawing.Image.FromHbitmap(hBitmap, System.IntPtr.Zero);
-				pictureBox1.BackgroundImage = _bitmap;
+				pictureBox1.BackgroundImage = System.Drawing.Image.FromHbitmap(hBitmap, System.IntPtr.Zero);
 				// The managed Bitmap has been built from the GDI handle and does not own it, so
 				// the handle is freed here.
 				DeleteObject(hBitmap);
@@ -504,8 +503,7 @@ namespace WaveformAnalyzerConfig
 			openFileDialog1.FileName = "";
 			openFileDialog1.Filter = "Supported graphic formats (*.bmp;*.gif;*.jpg;*.png;*.tif;*.ico)|*.bmp;*.gif;*.jpg;*.png;*.tif;*.tiff;*.ico|All files (*.*)|*.*";
 			openFileDialog1.Title = "Load a picture file";
-			DialogResult ret = openFileDialog1.ShowDialog();
-			if (ret == DialogResult.Cancel)
+			if (openFileDialog1.ShowDialog() == DialogResult.Cancel)
 				return;
 			// Load the picture
 			Bitmap _bitmap;
@@ -535,9 +533,8 @@ namespace WaveformAnalyzerConfig
 		private void labelTranspColor_Click(object sender, System.EventArgs e)
 		{
 			colorDialog1.Color = labelTranspColor.BackColor;
-			DialogResult ret = colorDialog1.ShowDialog();
 			// Any result other than OK keeps the previous colour.
-			if (ret !=  DialogResult.OK)
+			if (colorDialog1.ShowDialog() != DialogResult.OK)
 				return;
 			labelTranspColor.BackColor = colorDialog1.Color; 
 		}

@@ -340,8 +340,7 @@ namespace WaveformAnalyzerConfig
 			// The dialog opens on the current colour. On Cancel the swatch keeps its colour, and
 			// the other swatch handlers follow the same pattern.
 			colorDialog1.Color = labelBorder.BackColor;
-			DialogResult rslt = colorDialog1.ShowDialog();
-			if (DialogResult.OK == rslt)
+			if (DialogResult.OK == colorDialog1.ShowDialog())
 			{
 				labelBorder.BackColor = colorDialog1.Color;
 			}
@@ -350,8 +349,7 @@ namespace WaveformAnalyzerConfig
 		private void labelPlaybackLine_Click(object sender, System.EventArgs e)
 		{
 			colorDialog1.Color = labelPlaybackLine.BackColor;
-			DialogResult rslt = colorDialog1.ShowDialog();
-			if (DialogResult.OK == rslt)
+			if (DialogResult.OK == colorDialog1.ShowDialog())
 			{
 				labelPlaybackLine.BackColor = colorDialog1.Color;
 			}
@@ -360,8 +358,7 @@ namespace WaveformAnalyzerConfig
 		private void labelWaveformBackground_Click(object sender, System.EventArgs e)
 		{
 			colorDialog1.Color = labelWaveformBackground.BackColor;
-			DialogResult rslt = colorDialog1.ShowDialog();
-			if (DialogResult.OK == rslt)
+			if (DialogResult.OK == colorDialog1.ShowDialog())
 			{
 				labelWaveformBackground.BackColor = colorDialog1.Color;
 			}
@@ -370,8 +367,7 @@ namespace WaveformAnalyzerConfig
 		private void labelWaveformLineCenter_Click(object sender, System.EventArgs e)
 		{
 			colorDialog1.Color = labelWaveformLineCenter.BackColor;
-			DialogResult rslt = colorDialog1.ShowDialog();
-			if (DialogResult.OK == rslt)
+			if (DialogResult.OK == colorDialog1.ShowDialog())
 			{
 				labelWaveformLineCenter.BackColor = colorDialog1.Color;
 			}
@@ -380,8 +376,7 @@ namespace WaveformAnalyzerConfig
 		private void labelWaveformLinePeaks_Click(object sender, System.EventArgs e)
 		{
 			colorDialog1.Color = labelWaveformLinePeaks.BackColor;
-			DialogResult rslt = colorDialog1.ShowDialog();
-			if (DialogResult.OK == rslt)
+			if (DialogResult.OK == colorDialog1.ShowDialog())
 			{
 				labelWaveformLinePeaks.BackColor = colorDialog1.Color;
 			}

@@ -212,8 +212,7 @@ namespace WaveformAnalyzerConfig
 			// The font dialog is seeded with the current font. On cancel, m_fontText and the
 			// preview stay unchanged.
 			fontDialog1.Font = m_fontText;
-			DialogResult dres = fontDialog1.ShowDialog(this);
-			if (dres != DialogResult.OK)
+			if (fontDialog1.ShowDialog(this) != DialogResult.OK)
 				return;
 
 			m_fontText = fontDialog1.Font;
@@ -226,8 +225,7 @@ namespace WaveformAnalyzerConfig
 			// One colour dialog serves both swatches, so it is reseeded each time with the
 			// swatch's current colour.
 			colorDialog1.Color = labelTextColor.BackColor;
-			DialogResult dlgresult = colorDialog1.ShowDialog();
-			if (dlgresult != DialogResult.OK)
+			if (colorDialog1.ShowDialog() != DialogResult.OK)
 				return ;
 
 			labelTextColor.BackColor = colorDialog1.Color;
@@ -237,8 +235,7 @@ namespace WaveformAnalyzerConfig
 		private void labelTextOutlineColor_Click(object sender, System.EventArgs e)
 		{
 			colorDialog1.Color = labelTextOutlineColor.BackColor;
-			DialogResult dlgresult = colorDialog1.ShowDialog();
-			if (dlgresult != DialogResult.OK)
+			if (colorDialog1.ShowDialog() != DialogResult.OK)
 				return ;
 
 			labelTextOutlineColor.BackColor = colorDialog1.Color;
