@@ -137,8 +137,6 @@ namespace WaveformAnalyzerConfig
 
 			flags = GetWindowLong(this.textBoxOutlineWidth.Handle, GWL_STYLE);
 			SetWindowLong(this.textBoxOutlineWidth.Handle, GWL_STYLE, flags | ES_NUMBER);
-			
-			return;
 		}
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
@@ -198,13 +196,11 @@ namespace WaveformAnalyzerConfig
 			// controls as they are when OK is pressed.
 			audioSoundRecorder1.DisplayWaveformAnalyzer.GraphicItemBuddyTextSet(m_nUniqueId, textBoxBuddyText.Text, textParams, ref m_fontText);
 			this.Close();
-            return;
 		}
 
 		private void buttonCancel_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
-            return;
 		}
 
 		private void buttonChangeFont_Click(object sender, System.EventArgs e)
@@ -217,7 +213,6 @@ namespace WaveformAnalyzerConfig
 
 			m_fontText = fontDialog1.Font;
 			labelTextSample.Font = m_fontText;
-            return;
 		}
 
 		private void labelTextColor_Click(object sender, System.EventArgs e)
@@ -229,7 +224,6 @@ namespace WaveformAnalyzerConfig
 				return ;
 
 			labelTextColor.BackColor = colorDialog1.Color;
-            return;
 		}
 
 		private void labelTextOutlineColor_Click(object sender, System.EventArgs e)
@@ -239,7 +233,6 @@ namespace WaveformAnalyzerConfig
 				return ;
 
 			labelTextOutlineColor.BackColor = colorDialog1.Color;
-            return;
 		}
 
 		protected override void Dispose( bool disposing )
