@@ -312,17 +312,12 @@ namespace WaveformAnalyzerConfig
             {
                 // The track bar value is passed as the up sensitivity, with 0 for down.
                 audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, trackBarMouseWheelSensitivity.Value, 0, 10);
-                // The settings are applied again with the update speed chosen in the combo box.
-                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)comboBoxUpdateSpeed.SelectedIndex;
-                audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
             }
             else
             {
                 // Both wheel sensitivities are zero here, which is exactly the pair Load treats as
                 // "wheel disabled" when the dialog reopens.
                 audioSoundRecorder1.DisplayWaveformScroller.MouseWheelSensitivitySet(m_hWndWaveformScroller, 0, 0, -1);
-                settWS.nUpdateSpeed = (AudioSoundRecorder.enumWaveScrollerAutoUpdate)comboBoxUpdateSpeed.SelectedIndex;
-                audioSoundRecorder1.DisplayWaveformScroller.SettingsSet(m_hWndWaveformScroller, settWS);
             }
 
             m_bCancel = false;
