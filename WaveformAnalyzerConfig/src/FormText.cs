@@ -165,10 +165,8 @@ namespace WaveformAnalyzerConfig
 			WANALYZER_BUDDY_TEXT textParams = new WANALYZER_BUDDY_TEXT();
 			textParams.colorText = labelTextColor.BackColor;
 			textParams.colorTextOutline = labelTextOutlineColor.BackColor;
-            // The same text already passed short.TryParse above, so these conversions cannot
-            // throw.
-            textParams.nOutlineWidth = Convert.ToInt16(textBoxOutlineWidth.Text);
-			textParams.nTranspFactor = Convert.ToInt16(textBoxTranspFactor.Text);
+            textParams.nOutlineWidth = nWidth;
+			textParams.nTranspFactor = nTranspFactor;
 			textParams.bKeepVisible = checkBoxKeepVisible.Checked;
 
 			// If none of the first eight buttons is checked, the chain falls back to
